@@ -121,9 +121,8 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
                     }
                 }
 
-                // When built from a binding that is not a KeyGesture, the text is cached but null
-                // is returned for this call; later calls return the cache.
-                return null;
+                // Null only when there is no binding.
+                return _gestureText;
             }
 
             set

@@ -74,11 +74,9 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
         }
 
         // Get the parameter to pass to the menu opening command.
-        public static string GetMenuOpeningCommandParameter(DependencyObject o)
+        public static MenuCommandItem GetMenuOpeningCommandParameter(DependencyObject o)
         {
-            // The stored value is typed as a menu item, so this cast to string yields null for any
-            // such value.
-            return o.GetValue(MenuOpeningCommandParameter) as string;
+            return o.GetValue(MenuOpeningCommandParameter) as MenuCommandItem;
         }
 
         // Set the parameter to pass to the menu opening command.

@@ -107,7 +107,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
                 }
 
                 // If no group has an order at or below the new one, it goes first.
-                var itemWithGreaterSmallerOrder = this.Items.FirstOrDefault(g => g.Order <= menuGroup.Order);
+                var itemWithGreaterSmallerOrder = this.Items.LastOrDefault(g => g.Order <= menuGroup.Order);
 
                 if (itemWithGreaterSmallerOrder == null)
                 {
@@ -116,7 +116,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
                 }
 
                 // Example: with orders 1 and 5, a group of order 3 goes before the 5; with only 1
-                // and 2, it goes after the first group found with order at or below 3.
+                // and 2, it goes after the last group with order at or below 3.
                 var itemWithGreaterBiggerOrder = this.Items.FirstOrDefault(g => g.Order > menuGroup.Order);
 
                 if (itemWithGreaterBiggerOrder == null)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel.Composition.Hosting;
 using ThermoFisher.Xcalibur.Framework.Common;
 using ThermoFisher.UXLibrary.Common;
@@ -36,7 +37,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ViewModel
 
         public ViewModelBase GetOrCreateViewModel(Type viewModelType)
         {
-            var viewModel = _exportProvider?.GetExportedValue(viewModelType);
+            var viewModel = _exportProvider?.GetExports(viewModelType, null, null).Single().Value;
             // An export of another type yields null rather than an exception.
             return viewModel as ViewModelBase;
         }

@@ -24,6 +24,14 @@ namespace Framework.UI.Tests
         }
 
         [Fact]
+        public void TheExampleWindowsHelpStringMapsToANumericTopic()
+        {
+            var topicId = ThermoFisher.Xcalibur.Framework.UI.Localization.ApplicationHelpTopics.ResourceManager.GetString("MainWindow");
+
+            Assert.True(int.TryParse(topicId, out _));
+        }
+
+        [Fact]
         public void OpeningAFolderGuideCreatesAMissingFolder()
         {
             var service = new CompositionContainer(new TypeCatalog(typeof(ShowHelpService))).GetExportedValue<IShowHelpService>();

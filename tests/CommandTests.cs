@@ -48,6 +48,7 @@ namespace Framework.UI.Tests
             Assert.Equal(new[] { "a" }, received);
             Assert.Equal(3, requeries);
             Assert.Throws<InvalidCastException>(() => ((ICommand)command).CanExecute(5));
+            Assert.True(((ICommand)new AsyncCommand<int>(p => Task.CompletedTask)).CanExecute(null));
         }
 
         [Fact]

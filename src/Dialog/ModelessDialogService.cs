@@ -170,8 +170,9 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Dialog
                 if (null != windowViewModel)
                 {
                     EventHandler<EventArgs> closeModelessDialogRequestedHandler = null;
-                    // Unsubscribes itself and the Deactivated handler, so the view model's event
-                    // does not keep this window alive after it closes.
+                    // Runs on the view model's request and when the window closes; unsubscribes
+                    // itself and the Deactivated handler, so the view model's event does not keep
+                    // this window alive after it closes.
                     closeModelessDialogRequestedHandler = delegate
                     {
                         if (modelessDialogWindow.IsVisible)
@@ -189,6 +190,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Dialog
                     modelessDialogWindow.Closing += HandleWindowClosing;
                     modelessDialogWindow.Deactivated += windowViewModel.HandleWindowDeactivated;
                     windowViewModel.CloseModelessWindowRequested += closeModelessDialogRequestedHandler;
+                    modelessDialogWindow.Closed += (sender, e) => closeModelessDialogRequestedHandler(sender, e);
                 }
 
                 if (_applicationDimmerService == null)

@@ -174,9 +174,8 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
 
                 if (matchingMenuGroup != null)
                 {
-                    // Ownership is compared with the first passed item's owner; an empty list here
-                    // throws, though with no groups the loop never reaches it.
-                    if (matchingMenuGroup.MenuOwner == listOfMenuItems[0].MenuOwner)
+                    // Ownership is compared with the passed group's owner.
+                    if (matchingMenuGroup.MenuOwner == menuGroup.MenuOwner)
                     {
                         // A group owned by the caller is removed whole, including items other
                         // owners merged into it.

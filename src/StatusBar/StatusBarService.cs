@@ -34,15 +34,14 @@ namespace ThermoFisher.Xcalibur.Framework.UI.StatusBar
 
             DefaultMessage = DefaultMessageString;
 
-            // A one-second tick polls lock keys; date and time are refreshed only at the top of
-            // each minute.
+            // A one-second tick polls lock keys; date and time are refreshed when the minute
+            // shown is no longer the current one.
             this._timer = new DispatcherTimer();
             this._timer.Tick += this.DispatcherTimerTick;
             this._timer.Interval = new TimeSpan(0, 0, 1);
             this._timer.Start();
 
-            // Date and time are filled once here because the tick only rewrites them when the
-            // second is zero, up to a minute later.
+            // Date and time are filled once here because the first tick comes a second later.
             this._target.CurrentDate = DateTime.Now.ToShortDateString();
             this._target.CurrentTime = DateTime.Now.ToShortTimeString();
 
@@ -143,9 +142,9 @@ namespace ThermoFisher.Xcalibur.Framework.UI.StatusBar
         {
             var now = DateTime.Now;
 
-            // Example: a tick at 10:41:00 rewrites both strings; ticks at 10:41:01 to 10:41:59
-            // leave them.
-            if (now.Second == 0)
+            // Example: the first tick at or after 10:41:00 rewrites both strings, even when ticks
+            // drift past second zero; the later ticks of that minute leave them.
+            if (this._target.CurrentTime != now.ToShortTimeString())
             {
                 this._target.CurrentDate = now.ToShortDateString();
                 this._target.CurrentTime = now.ToShortTimeString();

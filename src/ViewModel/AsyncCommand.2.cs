@@ -58,14 +58,14 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ViewModel
 
         bool ICommand.CanExecute(object parameter)
         {
-            // The parameter is cast directly, so a binding that supplies an object of another type
-            // throws InvalidCastException.
-            return CanExecute((T)parameter);
+            // A null parameter, as before the parameter binding resolves, stands for default(T); a
+            // binding that supplies an object of another type throws InvalidCastException.
+            return CanExecute(parameter == null ? default(T) : (T)parameter);
         }
 
         void ICommand.Execute(object parameter)
         {
-            ExecuteAsync((T)parameter).FireAndForgetSafeAsync(_errorHandler);
+            ExecuteAsync(parameter == null ? default(T) : (T)parameter).FireAndForgetSafeAsync(_errorHandler);
         }
 
         #endregion

@@ -34,7 +34,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Dialog
 
         public Window GetWindowByTitle(string title)
         {
-            Window retv = null;
+            Window matchingWindow = null;
             if (null != Application.Current)
             {
                 foreach (Window window in Application.Current.Windows)
@@ -43,12 +43,12 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Dialog
                     // returned when there is none.
                     if (string.CompareOrdinal(window.Title, title) == 0)
                     {
-                        retv = window;
+                        matchingWindow = window;
                         break;
                     }
                 }
             }
-            return retv;
+            return matchingWindow;
         }
 
         #endregion

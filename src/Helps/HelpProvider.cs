@@ -74,19 +74,19 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Helps
         {
             DependencyObject objParent = obj;
             // Throws if obj is null, because GetValue is called before any null check.
-            string szHelpString = (string)objParent.GetValue(HelpStringProperty);
+            string helpString = (string)objParent.GetValue(HelpStringProperty);
 
             //Walk the visual tree if the attached property is null to see if the parent was flagged
-            if (szHelpString == null)
+            if (helpString == null)
             {
                 // Walks up one parent at a time, switching between the visual and logical trees,
                 // until a string is found or the root is passed.
-                while (szHelpString == null && objParent != null)
+                while (helpString == null && objParent != null)
                 {
                     objParent = WpfHelper.FindVisualTreeParent(objParent);
                     if (objParent != null)
                     {
-                        szHelpString = (string)objParent.GetValue(HelpStringProperty);
+                        helpString = (string)objParent.GetValue(HelpStringProperty);
                     }
                 }
 
@@ -95,13 +95,13 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Helps
                 // the main window
                 // Note TPS started out with Preferences and Configure system and they should have main window help attached
                 // Providing this logic to find the help on the main window as well.
-                if (szHelpString == null && Application.Current.Windows.Count < 3)
+                if (helpString == null && Application.Current.Windows.Count < 3)
                 {
-                    szHelpString = GetHelpStringFromMainWindow();
+                    helpString = GetHelpStringFromMainWindow();
                 }
             }
 
-            return szHelpString;
+            return helpString;
         }
 
         /// <summary>
@@ -113,19 +113,19 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Helps
         {
             // Depth-first search; the first descendant of the main window that carries a help
             // string wins.
-            string retv = null;
-            var depObjAttachee = Application.Current.MainWindow;
+            string helpString = null;
+            var mainWindow = Application.Current.MainWindow;
             // Find all the children controls of the given type
-            foreach (var depObj in WpfHelper.FindVisualChildren<DependencyObject>(depObjAttachee))
+            foreach (var depObj in WpfHelper.FindVisualChildren<DependencyObject>(mainWindow))
             {
-                retv = (string)depObj.GetValue(HelpStringProperty);
+                helpString = (string)depObj.GetValue(HelpStringProperty);
 
                 // If Help found bail out
-                if (retv != null)
+                if (helpString != null)
                     break;
             }
 
-            return retv;
+            return helpString;
         }
 
         /// <summary>

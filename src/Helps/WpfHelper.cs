@@ -123,21 +123,21 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Helps
             // TemplatedParent is defined separately on FrameworkElement and
             // FrameworkContentElement, so both are checked; any other type gives null.
             var element = depObj as FrameworkElement;
-            var depObj2 = depObj as FrameworkContentElement;
-            DependencyObject retv;
+            var contentElement = depObj as FrameworkContentElement;
+            DependencyObject templatedParent;
             if (null != element)
             {
-                retv = element.TemplatedParent;
+                templatedParent = element.TemplatedParent;
             }
-            else if (null != depObj2)
+            else if (null != contentElement)
             {
-                retv = depObj2.TemplatedParent;
+                templatedParent = contentElement.TemplatedParent;
             }
             else
             {
-                retv = null;
+                templatedParent = null;
             }
-            return retv;
+            return templatedParent;
         }
     }
 }

@@ -107,9 +107,9 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
                 }
 
                 // If no group has an order at or below the new one, it goes first.
-                var itemWithGreaterSmallerOrder = this.Items.LastOrDefault(g => g.Order <= menuGroup.Order);
+                var itemWithSmallerOrEqualOrder = this.Items.LastOrDefault(g => g.Order <= menuGroup.Order);
 
-                if (itemWithGreaterSmallerOrder == null)
+                if (itemWithSmallerOrEqualOrder == null)
                 {
                     this.Items.Insert(0, menuGroup);
                     continue;
@@ -117,17 +117,17 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
 
                 // Example: with orders 1 and 5, a group of order 3 goes before the 5; with only 1
                 // and 2, it goes after the last group with order at or below 3.
-                var itemWithGreaterBiggerOrder = this.Items.FirstOrDefault(g => g.Order > menuGroup.Order);
+                var itemWithBiggerOrder = this.Items.FirstOrDefault(g => g.Order > menuGroup.Order);
 
-                if (itemWithGreaterBiggerOrder == null)
+                if (itemWithBiggerOrder == null)
                 {
-                    var indexOfInsertion = this.Items.IndexOf(itemWithGreaterSmallerOrder);
+                    var indexOfInsertion = this.Items.IndexOf(itemWithSmallerOrEqualOrder);
                     this.Items.Insert(indexOfInsertion + 1, menuGroup);
                     continue;
                 }
 
                 {
-                    var indexOfInsertion = this.Items.IndexOf(itemWithGreaterBiggerOrder);
+                    var indexOfInsertion = this.Items.IndexOf(itemWithBiggerOrder);
                     this.Items.Insert(indexOfInsertion, menuGroup);
                 }
             }

@@ -20,12 +20,12 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ToolBar
             System.Type ownerType)
         {
             ExecuteCommandOnRoutedEventBehaviour helper = new ExecuteCommandOnRoutedEventBehaviour(routedEvent);
-            var depPropB = DependencyProperty.RegisterAttached(commandName, typeof(ICommand), ownerType,
+            var result = DependencyProperty.RegisterAttached(commandName, typeof(ICommand), ownerType,
                 new PropertyMetadata(null, new PropertyChangedCallback(helper.PropertyChangedHandler)));
             // The parameter property is registered under the command name; registering the same
             // name twice makes Add throw.
             ExecuteCommandBehaviour.CommandMapParameter.Add(commandName, commandParameter);
-            return depPropB;
+            return result;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Utilities
         /// <summary>
         /// Exposed the internal cursor stack for purposes of unit testing only
         /// </summary>
-        internal static Stack<Cursor> CurorStack => Stack;
+        internal static Stack<Cursor> CursorStack => Stack;
 
         public OverrideCursor(Cursor changeToCursor)
         {

@@ -40,8 +40,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI
             {
                 element.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
             }
-            var size = (Size)transformToDevice.Transform((Vector)element.DesiredSize);
-            return size;
+            return (Size)transformToDevice.Transform((Vector)element.DesiredSize);
         }
 
         /// <summary>

@@ -13,8 +13,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Converters
         public object Convert(object value, System.Type targetType, object parameter, CultureInfo culture)
         {
             // A null value gives null. Example: "C:\data\run1.raw" gives "run1".
-            var filename = Path.GetFileNameWithoutExtension(value?.ToString());
-            return filename;
+            return Path.GetFileNameWithoutExtension(value?.ToString());
         }
 
         [ExcludeFromCodeCoverage]

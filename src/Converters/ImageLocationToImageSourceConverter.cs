@@ -27,7 +27,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Converters
 
             // Images are cached by their full location string, so repeated bindings reuse one
             // BitmapImage.
-            if (((IEnumerable<string>) _bitmapImages.Keys).Contains(imageLocation))
+            if (_bitmapImages.ContainsKey(imageLocation))
             {
                 return _bitmapImages[imageLocation];
             }

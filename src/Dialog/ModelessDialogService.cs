@@ -94,12 +94,9 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Dialog
         {
             if (Application.Current != null)
             {
-                var applicationWindows = Application.Current.Windows;
-                foreach (Window window in applicationWindows)
+                foreach (Window window in Application.Current.Windows)
                     yield return window;
-                yield break;
             }
-            yield break;
         }
 
         /// <summary>

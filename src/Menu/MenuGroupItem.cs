@@ -124,7 +124,6 @@ namespace ThermoFisher.Xcalibur.Framework.UI.Menu
             ImageSource = source.ImageSource;
             IsEnabled = source.IsEnabled;
             IsVisible = source.IsVisible;
-            ImageSource = source.ImageSource;
             Order = source.Order;
             Tag = source.Tag;
             MenuOpeningCommand = source.MenuOpeningCommand;

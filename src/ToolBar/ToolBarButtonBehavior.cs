@@ -21,7 +21,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ToolBar
         {
             ExecuteCommandOnRoutedEventBehaviour helper = new ExecuteCommandOnRoutedEventBehaviour(routedEvent);
             var result = DependencyProperty.RegisterAttached(commandName, typeof(ICommand), ownerType,
-                new PropertyMetadata(null, new PropertyChangedCallback(helper.PropertyChangedHandler)));
+                new PropertyMetadata(null, helper.PropertyChangedHandler));
             // The parameter property is registered under the command name; registering the same
             // name twice makes Add throw.
             ExecuteCommandBehaviour.CommandMapParameter.Add(commandName, commandParameter);

@@ -25,8 +25,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ViewModel
         public bool CanExecute(object parameter)
         {
             // The function is called on each query, so it must never return null.
-            var command = _commandFunc();
-            return command.CanExecute(parameter);
+            return _commandFunc().CanExecute(parameter);
         }
 
         /// <summary>
@@ -34,8 +33,7 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ViewModel
         /// </summary>
         public void Execute(object parameter)
         {
-            var command = _commandFunc();
-            command.Execute(parameter);
+            _commandFunc().Execute(parameter);
         }
 
         /// <summary>

@@ -331,9 +331,7 @@ namespace ThermoFisher.Xcalibur.Framework.Common
 
 			// OfType drops both null entries and items that do not implement
 			// INotifyPropertyChanged.
-			IEnumerable<INotifyPropertyChanged> items = list.OfType<INotifyPropertyChanged>();
-
-			foreach (INotifyPropertyChanged item in items)
+			foreach (INotifyPropertyChanged item in list.OfType<INotifyPropertyChanged>())
 			{
 				if (item != null)
 				{
@@ -386,8 +384,7 @@ namespace ThermoFisher.Xcalibur.Framework.Common
 		{
 			// Nothing is removed from the list; the cancelled index only goes to AddNewCancelled
 			// subscribers, and EndNew below does nothing.
-			var eventHandler = AddNewCancelled;
-			eventHandler?.Invoke(this, new AddNewCancelledArgs(itemIndex));
+			AddNewCancelled?.Invoke(this, new AddNewCancelledArgs(itemIndex));
 		}
 
 		/// <summary>

@@ -164,8 +164,8 @@ namespace ThermoFisher.Xcalibur.Framework.UI.ViewModel
         /// Called when the menu is being initialized. In this method the menu structure comprising of menu groups and menu commands
         /// must be created.
         /// </summary>
-        /// <seealso cref="T:ThermoFisher.Xcalibur.Framework.UI.Menu.MenuGroup" />
-        /// <seealso cref="T:ThermoFisher.Xcalibur.Framework.UI.Menu.MenuCommand" />
+        /// <seealso cref="T:ThermoFisher.Xcalibur.Framework.UI.Menu.MenuGroupItem" />
+        /// <seealso cref="T:ThermoFisher.Xcalibur.Framework.UI.Menu.MenuCommandItem" />
         protected virtual void CreateMenu()
         {
             // Overrides must assign MenuItems; leaving it null makes the owner tagging in Activate
